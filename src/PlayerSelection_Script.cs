@@ -198,6 +198,7 @@ public class PlayerSelection_Script : MonoBehaviour
 			animation_name = "dog2";
 			headingText.text = "汤米";
 			speed.text = "中速";
+			BIKEPriceDisplayText.text = "Price  :       3000 ";
 			
 			playButton.SetActive(true);
 			break;
@@ -205,6 +206,7 @@ public class PlayerSelection_Script : MonoBehaviour
 			animation_name = "dog3";
 			headingText.text = "麦克斯";
 			speed.text = "快速";
+			BIKEPriceDisplayText.text = "Price  :       5000 ";
 			playButton.SetActive(true);
 			break;
 		}

@@ -111,7 +111,7 @@ public class GameTests
 	[Fact]
 	public void DogPickerCyclesThreeDogsBothWaysAndShowsOnlyTheChosenOne()
 	{
-		string[] headings = { "罗根", "汤米", "麦克斯" }, speeds = { "匀速", "中速", "快速" };
+		string[] headings = { "罗根", "汤米", "麦克斯" }, speeds = { "匀速", "中速", "快速" }, prices = { "Free", "3000", "5000" };
 		game.Do("pref TotalCoins 1234");
 		game.Do("click mainmenu BtnController Play");
 		PlayerSelection_Script dogs = game.objects["dogSelection"].GetComponent<PlayerSelection_Script>();
@@ -122,12 +122,12 @@ public class GameTests
 			Assert.Equal("dog" + (dog + 1), dogs.animation_name);
 			Assert.Equal(headings[dog], Text("headingText"));
 			Assert.Equal(speeds[dog], Text("speed"));
+			Assert.Equal("Price  :       " + prices[dog] + " ", Text("BIKEPriceDisplayText"));
 			for (int mesh = 0; mesh < 3; mesh++)
 			{
 				Assert.Equal(mesh == dog, Shown("dog" + (mesh + 1)));
 			}
 		}
-		Assert.Equal("Price  :       Free ", Text("BIKEPriceDisplayText"));
 		Assert.Equal("1234$", Text("totalScore"));
 	}
 
